@@ -1,0 +1,14 @@
+					
+namespace CardDefinition
+{
+	internal class TestClass
+	{
+		public TestClass()
+		{
+		}
+		
+		public void TestMethod()
+		{
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace CardViewer
+{
+	class CardViewerFacade
+	{
+	}
+}
