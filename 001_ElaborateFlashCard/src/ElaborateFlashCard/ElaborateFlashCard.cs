@@ -110,7 +110,7 @@ namespace CardDefinition
 		{
 			TimeSpan span = (this.endTime - this.startTime);
 
-			this.timeLapsed = span.Seconds;
+			this.timeLapsed = (int)span.TotalSeconds;
 
 			if(timeLapsed==0)
 			{
