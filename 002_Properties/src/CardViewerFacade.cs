@@ -137,7 +137,9 @@ namespace CardViewer
 
 		private void ShowNearest() {
 			if (CurrentCard == null)
-				Show(CanGoForward ? Find(session.CardIndex + 1, 1) : Find(session.CardIndex - 1, -1));
+				Forward();
+			if (CurrentCard == null)
+				Back();
 		}
 
 		private void Show(int index) {
