@@ -21,6 +21,7 @@ namespace CardViewer
 		private ToolStripMenuItem randomizeItem = new ToolStripMenuItem("Randomize");
 		private ToolStripMenuItem pullItem = new ToolStripMenuItem("Pull Memorized Cards");
 		private ToolStripMenuItem recentItem = new ToolStripMenuItem("Recent Files");
+		private ToolStripItem saveItem;
 
 		public CardViewerForm(CardViewerFacade facade) {
 			this.facade = facade;
@@ -28,7 +29,7 @@ namespace CardViewer
 			ToolStripMenuItem fileMenu = new ToolStripMenuItem("File");
 			fileMenu.DropDownItems.Add("Open Deck...", null, delegate { facade.OpenDeck(Ask(new OpenFileDialog(), "")); ShowSession(); });
 			fileMenu.DropDownItems.Add("Open Session...", null, delegate { facade.OpenSession(Ask(new OpenFileDialog(), SessionPersistor.SessionFilter)); ShowSession(); });
-			fileMenu.DropDownItems.Add("Save Session...", null, delegate { facade.SaveSession(Ask(new SaveFileDialog(), SessionPersistor.SessionFilter)); ShowSession(); });
+			saveItem = fileMenu.DropDownItems.Add("Save Session...", null, delegate { facade.SaveSession(Ask(new SaveFileDialog(), SessionPersistor.SessionFilter)); ShowSession(); });
 			fileMenu.DropDownItems.Add(recentItem);
 			fileMenu.DropDownItems.Add("Exit", null, delegate { Close(); });
 			randomizeItem.CheckOnClick = pullItem.CheckOnClick = true;
@@ -78,7 +79,7 @@ namespace CardViewer
 		private void ShowSession() {
 			Session session = facade.Session;
 			Text = facade.Deck == null ? "PectoViewer" : "PectoViewer - " + facade.Deck.DeckName;
-			optionsMenu.Enabled = panel.Enabled = facade.Deck != null;
+			optionsMenu.Enabled = panel.Enabled = saveItem.Enabled = facade.Deck != null;
 			randomizeItem.Checked = session.Randomize;
 			pullItem.Checked = session.PulledCards;
 			categoryBox.Items.Clear();
