@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using CardDefinition;
 using CardViewer;
@@ -25,6 +26,14 @@ public class FacadeTests
 		return filename;
 	}
 
+	// A file that holds no deck or session, only a list of strings.
+	private string WriteOther() {
+		string filename = Path.Combine(folder, "other.pvs");
+		using (Stream stream = File.Create(filename))
+			new BinaryFormatter().Serialize(stream, new List<string> { "other" });
+		return filename;
+	}
+
 	private CardViewerFacade NewFacade() {
 		return new CardViewerFacade(Path.Combine(folder, "settings", "Preferences.dat"));
 	}
@@ -44,6 +53,7 @@ public class FacadeTests
 		CardViewerFacade facade = NewFacade();
 		facade.OpenDeck(deck);
 		facade.OpenDeck(null);
+		Assert.Throws<SerializationException>(() => facade.OpenDeck(WriteOther()));
 		Assert.Equal("Capitals", facade.Deck.DeckName);
 		Assert.Equal("A1", facade.CurrentCard.Title);
 		Assert.Equal(deck, facade.Session.DeckFile);
@@ -110,6 +120,7 @@ public class FacadeTests
 
 		CardViewerFacade reopened = NewFacade();
 		reopened.OpenSession(null);
+		Assert.Throws<SerializationException>(() => reopened.OpenSession(WriteOther()));
 		Assert.Null(reopened.Deck);
 		reopened.OpenSession(file);
 		Session session = reopened.Session;

@@ -46,7 +46,7 @@ namespace CardViewer
 			if (filename == null)
 				return;
 			using (Stream stream = File.OpenRead(filename))
-				deck = (CardCollection) new BinaryFormatter().Deserialize(stream);
+				deck = (CardCollection) new BinaryFormatter { Binder = new CardBinder() }.Deserialize(stream);
 			session = new Session();
 			session.DeckFile = filename;
 			AddRecentFile(filename);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
@@ -60,10 +61,23 @@ namespace CardViewer
 				//open the selected file
 				Stream openStream = File.OpenRead(filename);
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
+				binaryFormatter.Binder = new CardBinder();
 				session = (Session) binaryFormatter.Deserialize(openStream);
 				openStream.Close();
 			}
 			return session;
+		}
+	}
+	// Lets the binary formatter make only the types that a deck or a session holds.
+	class CardBinder : SerializationBinder
+	{
+		private static readonly Type[] types = { typeof(CardCollection), typeof(ICard), typeof(FlashCard), typeof(List<double>), typeof(List<ICard>), typeof(Session) };
+
+		public override Type BindToType(string assemblyName, string typeName) {
+			foreach (Type type in types)
+				if (type.FullName == typeName)
+					return type;
+			throw new SerializationException("Not a type of a deck or session: " + typeName);
 		}
 	}
 }
